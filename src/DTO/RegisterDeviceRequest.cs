@@ -9,7 +9,7 @@ namespace VpnSDK.Private.API.TORVAVEL.DTO
     {
         // legacy login with no password, should be kept until is not in use
         public RegisterDeviceRequest(string stableId, string deviceName)
-            : this(stableId, null, null, null, deviceName)
+            : this(stableId, null, null, deviceName, null)
         { }
 
         // wireguard login with no login or password
@@ -17,27 +17,30 @@ namespace VpnSDK.Private.API.TORVAVEL.DTO
             : this(stableId, null, null, deviceName, wireGuardPublicKey)
         { }
 
-        // login with email and password
+        // login with email and password; here a null email or password counts as empty and is refused
         public RegisterDeviceRequest(string stableId, string email, string password, string deviceName)
-            : this(stableId, email, password, deviceName, null )
+            : this(stableId, email ?? "", password ?? "", deviceName, null )
         { }
 
         // full constructor with all parameters listed
         public RegisterDeviceRequest(string stableId, string email, string password, string deviceName, string WGPublicKey, string locale = "en", string pushToken = null)
         {
-            // All five values are required, and empty counts as missing. Locale falls back to "en"
-            // only when the argument is omitted, not when it is passed empty.
+            // Stable id, name and locale are required, and empty counts as missing. Email and
+            // password go together: both null leaves both out, else both are required. Locale falls
+            // back to "en" only when the argument is omitted, not when it is passed empty.
             if (String.IsNullOrEmpty(stableId) ||
-                String.IsNullOrEmpty(email) ||
-                String.IsNullOrEmpty(password) ||
+                (email != null || password != null) && (String.IsNullOrEmpty(email) || String.IsNullOrEmpty(password)) ||
                 String.IsNullOrEmpty(deviceName) ||
                 String.IsNullOrEmpty(locale))
             {
                 throw new ArgumentNullException("One or more required arguments are null");
             }
 
-            Add("email", email);
-            Add("password", password);
+            if (email != null)
+            {
+                Add("email", email);
+                Add("password", password);
+            }
             Add("stable_id", stableId);
             Add("lang", locale);
             Add("name", deviceName);

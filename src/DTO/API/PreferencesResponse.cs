@@ -1,7 +1,6 @@
 using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using VpnSDK.Private.API.TORVAVEL.Converters;
 using VpnSDK.Private.API.TORVAVEL.Enums;
 
 namespace VpnSDK.Private.API.TORVAVEL.DTO.API

@@ -21,8 +21,8 @@ namespace VpnSDK.Private.API.TORVAVEL.UserPreferences.Preferences
         private bool _trustPasswordProtectedWifi;
         private bool _trustNonWifiNetworks;
         private bool _enableSplitTunnel;
-        private ReadOnlyCollection<string> _trustedSsids;
-        private ReadOnlyCollection<string> _splitRoutes;
+        private ReadOnlyCollection<string> _trustedSsids = new ReadOnlyCollection<string>(new string[0]);
+        private ReadOnlyCollection<string> _splitRoutes = new ReadOnlyCollection<string>(new string[0]);
 
         [APIIdentifier("autoconnect-on-untrusted-osx")]
         public bool AutoconnectOnUntrustedOSX
