@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
@@ -34,8 +35,14 @@ namespace VpnSDK.Private.API.Tests
         {
             public List<UpdatePreferencesRequest> Requests { get; } = new List<UpdatePreferencesRequest>();
 
+            public bool Fail { get; set; }
+
             public Task<Response<PreferencesUpdateResponse>> UpdatePreferences(UpdatePreferencesRequest request, CancellationToken cancellationToken)
             {
+                if (Fail)
+                {
+                    throw new HttpRequestException("unreachable");
+                }
                 Requests.Add(request);
                 return Task.FromResult<Response<PreferencesUpdateResponse>>(null);
             }
@@ -114,6 +121,23 @@ namespace VpnSDK.Private.API.Tests
             var operations = JArray.Parse((string)request["operations"]);
             Assert.Equal(new[] { "Set overcloak True", "Delete trusted-ssids cafe" },
                          operations.Select(record => $"{record["op"]} {record["identifier"]} {record["value"]}"));
+        }
+
+        [Fact]
+        public async Task Sync_KeepsTheJournalAfterAFailedCallAndClearsItAfterASuccessfulOne()
+        {
+            var api = new RecordingApi { Fail = true };
+            var provider = new PreferencesProvider(api, Loaded());
+
+            provider.Preferences.Overcloak = true;
+            await Assert.ThrowsAsync<HttpRequestException>(() => provider.Sync());
+            api.Fail = false;
+            provider.Preferences.EnableSplitTunnel = true;
+            await provider.Sync();
+            await provider.Sync();
+
+            var operations = JArray.Parse((string)Assert.Single(api.Requests)["operations"]);
+            Assert.Equal(new[] { "overcloak", "win-enable-split-tunnel" }, operations.Select(record => (string)record["identifier"]));
         }
 
         [Fact]

@@ -55,21 +55,28 @@ namespace VpnSDK.Private.API.TORVAVEL.UserPreferences.Preferences
         }
 
         /// <summary>
-        /// Sends every pending record in one request. When the journal is empty it makes no call
-        /// and returns null.
+        /// Sends every pending record in one request and clears the journal once the call succeeds;
+        /// a failed call keeps it for the next Sync. When the journal is empty it makes no call and
+        /// returns null.
         /// </summary>
         public async Task<PreferencesUpdateResponse> Sync(CancellationToken cancellationToken = default)
         {
             _stopUpdateNotifications = true;
 
             Response<PreferencesUpdateResponse> response = null;
-            if (Records.Count > 0)
+            try
             {
-                response = await _restService.UpdatePreferences(new UpdatePreferencesRequest(Records), cancellationToken)
-                                             .ConfigureAwait(false);
+                if (Records.Count > 0)
+                {
+                    response = await _restService.UpdatePreferences(new UpdatePreferencesRequest(Records), cancellationToken)
+                                                 .ConfigureAwait(false);
+                    Records.Clear();
+                }
             }
-
-            _stopUpdateNotifications = false;
+            finally
+            {
+                _stopUpdateNotifications = false;
+            }
 
             return response?.GetContent();
         }
