@@ -9,7 +9,7 @@ using Xunit;
 namespace VpnSDK.Private.API.Tests
 {
     /// <summary>
-    /// Job 7: an error answer's body read and given to a typed exception.
+    /// An error answer's body read and given to a typed exception.
     /// </summary>
     public class ErrorTests
     {

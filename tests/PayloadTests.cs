@@ -6,7 +6,7 @@ using Xunit;
 namespace VpnSDK.Private.API.Tests
 {
     /// <summary>
-    /// Job 6: the account, devices and servers read from the keys their attributes name.
+    /// The account, devices and servers read from the keys their attributes name.
     /// </summary>
     public class PayloadTests
     {

@@ -21,7 +21,7 @@ using Xunit;
 namespace VpnSDK.Private.API.Tests
 {
     /// <summary>
-    /// Job 1: preferences loaded from the server, edited, journaled and synced.
+    /// Preferences loaded from the server, edited, journaled and synced.
     /// </summary>
     public class PreferencesTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace VpnSDK.Private.API.Tests
 {
     /// <summary>
-    /// Job 2: the registration body, and LoginData from the server's answer.
+    /// The registration body, and LoginData from the server's answer.
     /// </summary>
     public class RegistrationTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace VpnSDK.Private.API.Tests
 {
     /// <summary>
-    /// Jobs 3 to 5: the bodies that update a device, ask for network certificates and report a
+    /// The bodies that update a device, ask for network certificates and report a
     /// problem, and the answers they go with.
     /// </summary>
     public class RequestTests
